@@ -14,7 +14,7 @@ namespace LINQtoXSDWindowsApplication1.Tests { public class Form1Tests: IDisposa
     /// Makes Form1 as Program.Main does. A timer answers its open dialog: the catalogue's full path typed into the
     /// file name box and Open clicked, or Cancel clicked when there is no catalogue. Then the window shows.
     /// </summary>
-    Form1 Open(string xml) {
+    void Open(string xml) {
         string path = Path.Combine(folder, "catalogue.xml");
         if (xml != null) { File.WriteAllText(path, xml); }
         System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
@@ -26,13 +26,11 @@ namespace LINQtoXSDWindowsApplication1.Tests { public class Form1Tests: IDisposa
             controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
             controls.OfType<Button>().First(b => b.Text == (xml == null ? "Cancel" : "Open")).PerformClick(); };
         timer.Start();
-        form = new Form1(); timer.Dispose(); form.Show();
-        return form; }
+        form = new Form1(); timer.Dispose(); form.Show(); }
     void Click(string button) { ((Button)form.Controls[button]).PerformClick(); Application.DoEvents(); }
     List<string> ListLines() { ListBox list = (ListBox)form.Controls["listBox1"]; return list.Items.Cast<object>().Select(list.GetItemText).ToList(); }
     DataGridView Grid() { return (DataGridView)form.Controls["dataGridView1"]; }
     XElement Written(string file) { return XElement.Load(Path.Combine(folder, file)); }
-    static readonly string[] Buttons = { "button_list_books", "button_list_books_and_authors", "button_modify_price", "button_delete_book", "button_create_book" };
 
     [Fact] public void OpenLoadsTheChosenCatalogueAndCancelLeavesEveryButtonIdle() {
         Open(Catalogue(Book1, Book2));
@@ -40,7 +38,7 @@ namespace LINQtoXSDWindowsApplication1.Tests { public class Form1Tests: IDisposa
         Assert.Equal(2, ListLines().Count);
         form.Dispose(); File.Delete(Path.Combine(folder, "catalogue.xml"));
         Open(null);
-        foreach (string button in Buttons) { Click(button); }
+        foreach (string button in new[] { "button_list_books", "button_list_books_and_authors", "button_modify_price", "button_delete_book", "button_create_book" }) { Click(button); }
         Assert.Empty(ListLines()); Assert.Equal(0, Grid().Rows.Count); Assert.Empty(Directory.GetFiles(folder)); }
     [Fact] public void ListBooksShowsEachBookInTheListAndTheGrid() {
         Open(Catalogue(Book1, Book2));
