@@ -31,6 +31,7 @@ namespace LINQtoXSDWindowsApplication1.Tests { public class Form1Tests: IDisposa
     List<string> ListLines() { ListBox list = (ListBox)form.Controls["listBox1"]; return list.Items.Cast<object>().Select(list.GetItemText).ToList(); }
     DataGridView Grid() { return (DataGridView)form.Controls["dataGridView1"]; }
     XElement Written(string file) { return XElement.Load(Path.Combine(folder, file)); }
+    static string[] Ids(XElement catalogue) { return catalogue.Elements("book").Select(b => (string)b.Attribute("id")).ToArray(); }
 
     [Fact] public void OpenLoadsTheChosenCatalogueAndCancelLeavesEveryButtonIdle() {
         Open(Catalogue(Book1, Book2));
@@ -58,7 +59,7 @@ namespace LINQtoXSDWindowsApplication1.Tests { public class Form1Tests: IDisposa
     [Fact] public void DeleteABookRemovesBk001AndWritesTheCatalogue() {
         Open(Catalogue(Book1, Book2));
         Click("button_delete_book");
-        Assert.Equal(new[] { "bk002" }, Written("books_deleted.xml").Elements("book").Select(b => (string)b.Attribute("id"))); }
+        Assert.Equal(new[] { "bk002" }, Ids(Written("books_deleted.xml"))); }
     [Fact] public void CreateABookAppendsBk004InSchemaOrderAndListsIt() {
         Open(Catalogue(Book1));
         Click("button_create_book"); Click("button_create_book");
@@ -84,11 +85,11 @@ namespace LINQtoXSDWindowsApplication1.Tests { public class Form1Tests: IDisposa
         XElement element = XElement.Parse(Catalogue(Book1, Book2));
         books wrapped = (books)element;
         wrapped.book.Remove(wrapped.book[0]);
-        Assert.Equal(new[] { "bk002" }, element.Elements("book").Select(b => (string)b.Attribute("id")));
+        Assert.Equal(new[] { "bk002" }, Ids(element));
         wrapped.book = null;
         Assert.Single(wrapped.book);
         wrapped.book = new List<BookForm> { copy.book[1], copy.book[0] };
-        Assert.Equal(new[] { "bk009", "bk001" }, element.Elements("book").Select(b => (string)b.Attribute("id")));
+        Assert.Equal(new[] { "bk009", "bk001" }, Ids(element));
         Assert.Equal(2, copy.book.Count);
         books empty = new books();
         Assert.Empty(empty.book);
@@ -102,7 +103,7 @@ namespace LINQtoXSDWindowsApplication1.Tests { public class Form1Tests: IDisposa
         Click("button_modify_price");
         Assert.Equal(new[] { "1234", "33.95", "44.95" }, Written("books_price_modified.xml").Elements("book").Select(b => (string)b.Element("price")));
         Click("button_delete_book");
-        Assert.Equal(new[] { "bk002" }, Written("books_deleted.xml").Elements("book").Select(b => (string)b.Attribute("id"))); }
+        Assert.Equal(new[] { "bk002" }, Ids(Written("books_deleted.xml"))); }
     [Fact] public void NoBk001WritesNoRepricedFileAndAnUnchangedDeletedCopy() {
         Open(Catalogue(Book2));
         Click("button_modify_price"); Click("button_delete_book");
