@@ -154,10 +154,10 @@ namespace LINQtoXSDWindowsApplication1 { public partial class Form1: Form {
         m_books_database.Save("books_create.xml"); }
     void button_delete_book_Click(object sender, EventArgs e) {
         if (m_books_database == null) return;
-        // This is a lazy query over the live list, so it is evaluated while the loop below runs.
+        // This is a lazy query over the live list, so the loop below takes a copy of it first.
         // Every book whose id equals "bk001" is a target.
         var matches = from c in m_books_database.book where c.id.CompareTo("bk001") == 0 select c;
-        foreach (BookForm match in matches) { m_books_database.book.Remove(match); }
+        foreach (BookForm match in matches.ToList()) { m_books_database.book.Remove(match); }
         // The file is written even when nothing matched, giving an unchanged copy.
         m_books_database.Save("books_deleted.xml"); }
     void button_list_books_and_authors_Click(object sender, EventArgs e) {

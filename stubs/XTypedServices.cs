@@ -49,7 +49,7 @@ public abstract class XTypedElement {
     public override string ToString() { return Untyped.ToString(); } }
 /// <summary>
 /// A live view over the children of a container named itemName: reads, adds and removes go straight to the
-/// XML, and an enumeration runs over the children as they were when it began.
+/// XML, and an enumeration walks the children lazily, so removing the current one ends it.
 /// </summary>
 public class XTypedList<T>: IList<T> where T: XTypedElement, new() {
     private readonly XTypedElement container; private readonly ILinqToXsdTypeManager typeManager; private readonly XName itemName;
@@ -72,7 +72,7 @@ public class XTypedList<T>: IList<T> where T: XTypedElement, new() {
     public void RemoveAt(int index) { Items[index].Remove(); }
     public void Clear() { container.Untyped.Elements(itemName).Remove(); }
     public void CopyTo(T[] array, int arrayIndex) { foreach (T item in this) { array[arrayIndex++] = item; } }
-    public IEnumerator<T> GetEnumerator() { return Items.Select(Typed).GetEnumerator(); }
+    public IEnumerator<T> GetEnumerator() { return container.Untyped.Elements(itemName).Select(Typed).GetEnumerator(); }
     IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); } }
 public static class XTypedServices {
     /// <summary>
