@@ -92,29 +92,29 @@ public class BookForm: XTypedElement, IXMetaData {
             new NamedContentModelEntity(XName.Get("pub_date", "")), new NamedContentModelEntity(XName.Get("review", "")) }); }
     public BookForm() { } 
     public string author {
-        get { XElement element = GetElement(XName.Get("author", "")); return XTypedServices.ParseValue<string>(element, XmlSchemaType.GetBuiltInSimpleType(XmlTypeCode.String).Datatype); }
+        get { return XTypedServices.ParseValue<string>(GetElement(XName.Get("author", "")), XmlSchemaType.GetBuiltInSimpleType(XmlTypeCode.String).Datatype); }
         set { SetElement(XName.Get("author", ""), value, XmlSchemaType.GetBuiltInSimpleType(XmlTypeCode.String).Datatype); } } 
     public string title {
-        get { XElement element = GetElement(XName.Get("title", "")); return XTypedServices.ParseValue<string>(element, XmlSchemaType.GetBuiltInSimpleType(XmlTypeCode.String).Datatype); }
+        get { return XTypedServices.ParseValue<string>(GetElement(XName.Get("title", "")), XmlSchemaType.GetBuiltInSimpleType(XmlTypeCode.String).Datatype); }
         set { SetElement(XName.Get("title", ""), value, XmlSchemaType.GetBuiltInSimpleType(XmlTypeCode.String).Datatype); } } 
     public string genre {
-        get { XElement element = GetElement(XName.Get("genre", "")); return XTypedServices.ParseValue<string>(element, XmlSchemaType.GetBuiltInSimpleType(XmlTypeCode.String).Datatype); }
+        get { return XTypedServices.ParseValue<string>(GetElement(XName.Get("genre", "")), XmlSchemaType.GetBuiltInSimpleType(XmlTypeCode.String).Datatype); }
         set { SetElement(XName.Get("genre", ""), value, XmlSchemaType.GetBuiltInSimpleType(XmlTypeCode.String).Datatype); } } 
     public float price {
-        get { XElement element = GetElement(XName.Get("price", "")); return XTypedServices.ParseValue<float>(element, XmlSchemaType.GetBuiltInSimpleType(XmlTypeCode.Float).Datatype); }
+        get { return XTypedServices.ParseValue<float>(GetElement(XName.Get("price", "")), XmlSchemaType.GetBuiltInSimpleType(XmlTypeCode.Float).Datatype); }
         set { SetElement(XName.Get("price", ""), value, XmlSchemaType.GetBuiltInSimpleType(XmlTypeCode.Float).Datatype); } } 
     public System.DateTime pub_date {
         // The value is read as xs:date, so only the date part is kept, as in "2007-12-07".
-        get { XElement element = GetElement(XName.Get("pub_date", "")); return XTypedServices.ParseValue<DateTime>(element, XmlSchemaType.GetBuiltInSimpleType(XmlTypeCode.Date).Datatype); }
+        get { return XTypedServices.ParseValue<DateTime>(GetElement(XName.Get("pub_date", "")), XmlSchemaType.GetBuiltInSimpleType(XmlTypeCode.Date).Datatype); }
         set { SetElement(XName.Get("pub_date", ""), value, XmlSchemaType.GetBuiltInSimpleType(XmlTypeCode.Date).Datatype); } } 
     public string review {
-        get { XElement element = GetElement(XName.Get("review", "")); return XTypedServices.ParseValue<string>(element, XmlSchemaType.GetBuiltInSimpleType(XmlTypeCode.String).Datatype); }
+        get { return XTypedServices.ParseValue<string>(GetElement(XName.Get("review", "")), XmlSchemaType.GetBuiltInSimpleType(XmlTypeCode.String).Datatype); }
         set { SetElement(XName.Get("review", ""), value, XmlSchemaType.GetBuiltInSimpleType(XmlTypeCode.String).Datatype); } } 
     /// <summary>
     /// id is an attribute, not a child element, so it is not part of the content model.
     /// </summary>
     public string id {
-        get { XAttribute attribute = Attribute(XName.Get("id", "")); return XTypedServices.ParseValue<string>(attribute, XmlSchemaType.GetBuiltInSimpleType(XmlTypeCode.String).Datatype); }
+        get { return XTypedServices.ParseValue<string>(Attribute(XName.Get("id", "")), XmlSchemaType.GetBuiltInSimpleType(XmlTypeCode.String).Datatype); }
         set { SetAttribute(XName.Get("id", ""), value, XmlSchemaType.GetBuiltInSimpleType(XmlTypeCode.String).Datatype); } } 
     public static explicit operator BookForm(System.Xml.Linq.XElement xe) { return XTypedServices.ToXTypedElement<BookForm>(xe, LinqToXsdTypeManager.Instance); }
     public override Microsoft.Xml.Schema.Linq.XTypedElement Clone() { return XTypedServices.CloneXTypedElement<BookForm>(this); }
